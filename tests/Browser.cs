@@ -56,7 +56,8 @@ namespace YourCompany.Modules._123livehelp.Tests
         public string Value(string id)
         {
             Match input = Regex.Match(Html, "<input ([^>]*id=\"" + id + "\"[^>]*)>");
-            return input.Success && Attributes(input.Groups[1].Value).ContainsKey("value") ? Attributes(input.Groups[1].Value)["value"] : null;
+            string value = null;
+            return input.Success && Attributes(input.Groups[1].Value).TryGetValue("value", out value) ? value : null;
         }
 
         /// <summary>
