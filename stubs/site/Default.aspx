@@ -18,7 +18,7 @@
         string ctl = Request.QueryString["ctl"];
         if (ctl != null)
         {
-            XmlNode controlSrc = manifest.SelectSingleNode("//moduleControl[controlKey='" + ctl.Replace("'", "") + "']/controlSrc");
+            XmlNode controlSrc = manifest.SelectSingleNode("//moduleControl[controlKey='" + ctl + "']/controlSrc");
             PortalModuleBase module = (PortalModuleBase)LoadControl("~/" + controlSrc.InnerText);
             module.ID = "module";
             module.ModuleId = mid;
