@@ -329,10 +329,13 @@ namespace YourCompany.Modules._123livehelp
             //invitation_dept_id
             XmlNode deptIdNode = doc.SelectSingleNode("//invitation_dept_id");
 
-            // The stored key must be one of the departments Page_Init loaded; otherwise
-            // FindControl returns null and the next line throws.
+            // A key that is not among the departments Page_Init loaded finds no button, and the
+            // first department stays checked.
             RadioButton rbn = (RadioButton)(this.pnlDepartment.FindControl("rbnInvitation_" + deptIdNode.InnerText));
-            rbn.Checked = true;
+            if (rbn != null)
+            {
+                rbn.Checked = true;
+            }
 
             //invitation_popup_type
             XmlNode popuptypeNode = doc.SelectSingleNode("//invitation_popup_type");
@@ -642,7 +645,7 @@ namespace YourCompany.Modules._123livehelp
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(tbxServerPort.Text))
+                    if (!string.IsNullOrEmpty(tbxServerPort.Text.Trim()))
                     {
                         define_url.InnerText = "http://" + tbxServerAddress.Text.Trim() + ":" + tbxServerPort.Text.Trim();
                         

@@ -63,6 +63,14 @@ namespace YourCompany.Modules._123livehelp.Tests
             Assert.Equal("440", page.Value("module_tbxHeight"));
             Assert.True(page.Checked("module_rbnInvitation_1"));
 
+            int RemovedDepartmentItemId = AddThroughThePage(ModuleId, "module$tbxWidth", "600", "module$secStep2", "rbnInvitation_2");
+            _123livehelpInfo item = controller.Get_123livehelp(ModuleId, RemovedDepartmentItemId);
+            item.Content = item.Content.Replace("<invitation_dept_id>2</invitation_dept_id>", "<invitation_dept_id>9</invitation_dept_id>");
+            controller.Update_123livehelp(item);
+            page = new Browser("mid=" + ModuleId + "&ctl=Edit&ItemId=" + RemovedDepartmentItemId);
+            Assert.Equal("600", page.Value("module_tbxWidth"));
+            Assert.True(page.Checked("module_rbnInvitation_1"));
+
             page = new Browser("mid=203&ctl=Edit&ItemId=" + ItemId);
             Assert.EndsWith("/Default.aspx?mid=203", page.Location);
         }
