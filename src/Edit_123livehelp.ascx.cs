@@ -260,27 +260,27 @@ namespace YourCompany.Modules._123livehelp
                 rbnNoButton.Checked = true;
             }
             //button_assign_type
-            XmlNode enableInvitationNode = doc.SelectSingleNode("//button_assign_type");
+            XmlNode buttonassigntypeNode = doc.SelectSingleNode("//button_assign_type");
             // An unknown value makes FindByValue return null, IndexOf return -1, and the selection
             // is cleared.
-            ddlAdvance.SelectedIndex = ddlAdvance.Items.IndexOf(ddlAdvance.Items.FindByValue(enableInvitationNode.InnerText));
-            if (enableInvitationNode.InnerText == "BUTTON_ASSIGN_STAFF")
+            ddlAdvance.SelectedIndex = ddlAdvance.Items.IndexOf(ddlAdvance.Items.FindByValue(buttonassigntypeNode.InnerText));
+            if (buttonassigntypeNode.InnerText == "BUTTON_ASSIGN_STAFF")
             {
                 XmlNode staffNode = doc.SelectSingleNode("//pre_staff_id");
                 // Operator items were added as plain strings, so text and value are the same, and
                 // pre_staff_id must equal the operator name.
                 ddlOperator.SelectedIndex = ddlOperator.Items.IndexOf(ddlOperator.Items.FindByValue(staffNode.InnerText));
             }
-            else if (enableInvitationNode.InnerText == "BUTTON_ASSIGN_DEPT")
+            else if (buttonassigntypeNode.InnerText == "BUTTON_ASSIGN_DEPT")
             {
                 XmlNode deptNode = doc.SelectSingleNode("//pre_dept_id");
                 ddlDepartment.SelectedIndex = ddlDepartment.Items.IndexOf(ddlDepartment.Items.FindByValue(deptNode.InnerText));
             }
             //enable_invitation and invitation_skin
-            XmlNode EinvitationNode = doc.SelectSingleNode("//enable_invitation");
+            XmlNode enableInvitationNode = doc.SelectSingleNode("//enable_invitation");
             // A value other than "true" or "false" leaves every invitation button unchecked by
             // this code.
-            if (EinvitationNode.InnerText == "true")
+            if (enableInvitationNode.InnerText == "true")
             {
                 XmlNode invitationNode = doc.SelectSingleNode("//invitation_skin");
                 if (invitationNode.InnerText == "INVITATION_STYLE_BROWN")
@@ -322,7 +322,7 @@ namespace YourCompany.Modules._123livehelp
                     rbnBlack.Checked = true;
                 }
             }
-            else if (EinvitationNode.InnerText == "false")
+            else if (enableInvitationNode.InnerText == "false")
             {
                 rbnNoINVITATION.Checked = true;
             }
