@@ -59,16 +59,16 @@ namespace YourCompany.Modules._123livehelp
             // The first department is preselected so the group always has a choice; loadSetting
             // overrides it for stored items. An empty department list creates no buttons.
             int index = 0;
-            foreach (KeyValuePair<string, string> departments in Departments)
+            foreach (KeyValuePair<string, string> department in Departments)
             {
                 RadioButton rbn = new RadioButton();
                 // loadSetting and cmdUpdate_Click find these buttons by the same "rbnInvitation_"
                 // prefix plus key, so the prefix must stay identical in all three places.
-                rbn.ID = "rbnInvitation_" + departments.Key;
+                rbn.ID = "rbnInvitation_" + department.Key;
                 // The shared group name makes the department buttons mutually exclusive in the
                 // browser.
                 rbn.GroupName = "secStep2";
-                rbn.Text = departments.Value;
+                rbn.Text = department.Value;
                 this.pnlDepartment.Controls.Add(rbn);
                 if (index == 0)
                 {
@@ -119,11 +119,11 @@ namespace YourCompany.Modules._123livehelp
                     }
 
                     //Load Department
-                    foreach (KeyValuePair<string, string> departments in Departments)
+                    foreach (KeyValuePair<string, string> department in Departments)
                     {
                         // Shows the department name and keeps its key as the value; the key is
                         // what pre_dept_id stores.
-                        ddlDepartment.Items.Add(new ListItem(departments.Value, departments.Key));
+                        ddlDepartment.Items.Add(new ListItem(department.Value, department.Key));
                     }
 
 
@@ -567,14 +567,14 @@ namespace YourCompany.Modules._123livehelp
                 // Departments is the list Page_Init loaded for this request, with the same keys as
                 // the radio IDs. The first checked button wins; if none is checked, the element is
                 // saved empty.
-                foreach (KeyValuePair<string, string> departments in Departments)
+                foreach (KeyValuePair<string, string> department in Departments)
                 {
-                    RadioButton rbn = (RadioButton)(this.pnlDepartment.FindControl("rbnInvitation_" + departments.Key));
+                    RadioButton rbn = (RadioButton)(this.pnlDepartment.FindControl("rbnInvitation_" + department.Key));
                     if (rbn != null)
                     {
                         if (rbn.Checked)
                         {
-                            deptIdNode.InnerText = departments.Key;
+                            deptIdNode.InnerText = department.Key;
                             break;
                         }
                     }
@@ -751,9 +751,9 @@ namespace YourCompany.Modules._123livehelp
                 }
                 //Load Department
                 Departments = DepartmentAndOperator.getDepartment(false,tbxHostID.Text.Trim());
-                foreach (KeyValuePair<string, string> departments in Departments)
+                foreach (KeyValuePair<string, string> department in Departments)
                 {
-                    ddlDepartment.Items.Add(new ListItem(departments.Value, departments.Key));
+                    ddlDepartment.Items.Add(new ListItem(department.Value, department.Key));
                 }
             }
             catch
