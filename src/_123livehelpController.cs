@@ -106,17 +106,17 @@ namespace YourCompany.Modules._123livehelp
 		{
             // Each _123livehelp becomes a new item of the target module, created by the importing
             // user. Version is not used.
-            XmlNode xmlSnapshots = Globals.GetContent(Content, "_123livehelps");
-            foreach (XmlNode xmlSnapshot in xmlSnapshots.SelectNodes("_123livehelp"))
+            XmlNode xml_123livehelps = Globals.GetContent(Content, "_123livehelps");
+            foreach (XmlNode xml_123livehelp in xml_123livehelps.SelectNodes("_123livehelp"))
 			{
-                _123livehelpInfo objSnapshot = new _123livehelpInfo();
-				objSnapshot.ModuleId = ModuleID;
-				objSnapshot.Content = xmlSnapshot.SelectSingleNode("content").InnerText;
+                _123livehelpInfo obj_123livehelp = new _123livehelpInfo();
+				obj_123livehelp.ModuleId = ModuleID;
+				obj_123livehelp.Content = xml_123livehelp.SelectSingleNode("content").InnerText;
 
-				objSnapshot.CreatedByUser = UserId;
+				obj_123livehelp.CreatedByUser = UserId;
 
 				// Goes through Add, so items with blank content are skipped.
-				Add_123livehelp(objSnapshot);
+				Add_123livehelp(obj_123livehelp);
 			}
 		}
 
